@@ -103,9 +103,8 @@ namespace CutGuide
 
             try
             {
-                // The reader uses the system default code page while GlobalWrite writes Shift-JIS.
-                // The two only agree where the default code page is Shift-JIS.
-                streamReader = new StreamReader(filePath, Encoding.Default);
+                // The file is read in Shift-JIS, the encoding GlobalWrite writes it in.
+                streamReader = new StreamReader(filePath, Encoding.GetEncoding("shift-jis"));
 
                 //項目初期化
                 fileName = "";
@@ -360,7 +359,7 @@ namespace CutGuide
                 // the result is still false.
                 if (file != "")
                 {
-                    streamReader = new StreamReader(Application.StartupPath + "\\" + "Data" + "\\" + file, Encoding.Default);
+                    streamReader = new StreamReader(Application.StartupPath + "\\" + "Data" + "\\" + file, Encoding.GetEncoding("shift-jis"));
 
                     if (streamReader.Peek() != -1)
                     {
