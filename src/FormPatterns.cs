@@ -189,10 +189,12 @@ namespace CutGuide {
                     // outside every page, now stays unchanged.
                     if ((i * 9) <= b.Now && b.Now <= (i * 9 + 8)) {
                         this.now = i * 9;
+                        this.hScrollBar1.Value = this.now / 9;
                         break;
                     }
                 }
                 this.dispData();
+                this.dispGenbanName();
                 b.Dispose();
             }
             a.Dispose();
