@@ -774,6 +774,7 @@ namespace CutGuide
                   break;
             }
             g.DrawLine( p, sp, ep );
+            p.Dispose();
          }
          catch
          {
@@ -983,6 +984,7 @@ namespace CutGuide
             // radius scaled by cnvScale.
             float r = (float)(this.radius * ele.CnvScale );
             g.DrawArc( p, ele.CnvX(this.cp.X) - r , ele.CnvY(this.cp.Y) - r , (float)(r * 2) , (float)(r * 2), this.startAngle, this.sweepAngle);
+            p.Dispose();
          }
          catch
          {
@@ -1119,6 +1121,7 @@ namespace CutGuide
                float r = (float)(this.radius * ele.CnvScale );
                g.DrawEllipse( p, ele.CnvX(this.cp.X) - r , ele.CnvY(this.cp.Y) - r , (float)(r * 2) , (float)(r * 2));
             }
+            p.Dispose();
          }
          catch
          {
@@ -1309,6 +1312,8 @@ namespace CutGuide
             {
                g.DrawRectangle(p,sp.X , sp.Y - h , w , h );
             }
+            p.Dispose();
+            sb.Dispose();
          }
          catch
          {

@@ -197,6 +197,7 @@ namespace CutGuide
                     FormNgMessage f = new FormNgMessage();
                     f.Msg = "この部材は、指定の原板に配置されていません。";
                     f.ShowDialog();
+                    f.Dispose();
                 }
             }
         }

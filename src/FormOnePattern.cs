@@ -89,6 +89,7 @@ namespace CutGuide {
 			changeDisplaySize();
 			pictureBoxFigure.Image = new Bitmap( pictureBoxFigure.Width , pictureBoxFigure.Height );
 			Graphics g = Graphics.FromImage( pictureBoxFigure.Image );
+			g.Dispose();
 			ele.DispScale = 1;
 			ele.DrawArea = pictureBoxFigure.Image.Size;
 			hScrollBar1.Minimum = 0;
@@ -442,6 +443,7 @@ namespace CutGuide {
 				makeData( (Haichi)cd.Haichi[ patNo ] );
 				ele.DrawAll( g );
 			}
+			g.Dispose();
 			dispCutCount();
 			dispGenbanName();
 			dispBuzaiInfo();

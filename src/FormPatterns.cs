@@ -152,6 +152,7 @@ namespace CutGuide {
                 this.genNo = -1;
                 this.now = 0;
             }
+            this.hScrollBar1.Value = this.now / 9;
             a.Dispose();
             this.dispGenbanName();
         }
@@ -263,8 +264,10 @@ namespace CutGuide {
             if (pos >= 0 && pos < this.pb.Length) {
                 // A fresh bitmap is made at the box's current size on every redraw. The bitmaps
                 // made in the constructor still have the designer size from before
-                // changeDisplaySize.
+                // changeDisplaySize. The old bitmap is released after the box takes the new one.
+                Image old = this.pb[pos].Image;
                 this.pb[pos].Image = new Bitmap(this.pb[pos].Width, this.pb[pos].Height);
+                old.Dispose();
                 Graphics g = Graphics.FromImage(this.pb[pos].Image);
                 // ele is shared by all nine boxes, so it must be cleared before each one or shapes
                 // from the previous box would be drawn again.
@@ -283,16 +286,23 @@ namespace CutGuide {
                         // blue on top. This gives it a white outline so it stays readable over the
                         // drawing. It is the 1-based position in the current filtered list, not
                         // PatNo.
+                        Font font = new Font("MS UI Gothic", 32f, FontStyle.Regular);
+                        SolidBrush whiteBrush = new SolidBrush(Color.White);
+                        SolidBrush blueBrush = new SolidBrush(Color.Blue);
                         for (int i = -2; i <= 2; i++) {
                             for (int j = -2; j <= 2; j++) {
-                                g.DrawString((this.now + pos + 1).ToString(), new Font("MS UI Gothic", 32f, FontStyle.Regular), new SolidBrush(Color.White), new PointF((float)i, (float)j));
+                                g.DrawString((this.now + pos + 1).ToString(), font, whiteBrush, new PointF((float)i, (float)j));
                             }
                         }
-                        g.DrawString((this.now + pos + 1).ToString(), new Font("MS UI Gothic", 32f, FontStyle.Regular), new SolidBrush(Color.Blue), new PointF(0f, 0f));
+                        g.DrawString((this.now + pos + 1).ToString(), font, blueBrush, new PointF(0f, 0f));
+                        font.Dispose();
+                        whiteBrush.Dispose();
+                        blueBrush.Dispose();
                     }
                 } else {
                     g.Clear(this.pb[pos].BackColor);
                 }
+                g.Dispose();
                 this.pb[pos].Invalidate();
             }
         }

@@ -40,7 +40,7 @@ namespace CutGuide
         private struct NMHDR
         {
             public IntPtr hwndForm;
-            public int idform;
+            public IntPtr idform;
             public int code;
         }
     }

@@ -158,20 +158,26 @@ namespace CutGuide
 
                     PointF offsetPf = CnvCoordinate(angle, pmat.OffsetX, pmat.OffsetY);
                     // This overwrites both components computed on the line above, so that result
-                    // is discarded. At 0 degrees the offset is (width/2, height/2), which centres
-                    // the text on the start point.
-                    offsetPf.X = (float)((fsize.Width / 2) * Math.Cos(AngtoPI(angle)) + (fsize.Height / 2) * Math.Sin(AngtoPI(angle)));
-                    offsetPf.Y = (float)((fsize.Width / 2) * Math.Sin(AngtoPI(angle)) + (fsize.Height / 2) * Math.Cos(AngtoPI(angle)));
+                    // is discarded. The string is drawn in the frame already rotated about the
+                    // start point, so the offset is (width/2, height/2) at every angle, which
+                    // centres the text on the start point.
+                    offsetPf.X = fsize.Width / 2;
+                    offsetPf.Y = fsize.Height / 2;
 
                     g.DrawString(strdata, foreFont, foreBrush, foreString.X - offsetPf.X, foreString.Y - offsetPf.Y);
                     // The saved transform must be restored, because later drawing on the same
                     // Graphics would otherwise stay rotated.
                     g.Transform = pmat;
+                    pmat.Dispose();
+                    mat.Dispose();
+                    foreFont.Dispose();
                 }
                 else
                 {
                     fontsize = (float)(FontSize * 0.236 * ele.CnvScale);
                 }
+                p.Dispose();
+                foreBrush.Dispose();
             }
             catch
             {
@@ -221,6 +227,7 @@ namespace CutGuide
             System.Drawing.Font foreFont2 = new System.Drawing.Font(FontName, fontsize, (FontStyle)FontStyle, GraphicsUnit.Millimeter);
 
              SizeF fsize = g.MeasureString(strdata, foreFont2);
+            foreFont2.Dispose();
 
             // The measured size is divided back by CnvScale so the box is in model coordinates,
             // the same space as st.

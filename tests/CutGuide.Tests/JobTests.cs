@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -152,10 +154,22 @@ namespace CutGuide.Tests
             FormPatterns f = Ui.Patterns(env, Ui.Plan(env, "job06.cut"));
             string rows = "";
             string opened = null;
+            int hidden = -1;
             Ui.OnDialog<FormBuzaiList>(b =>
             {
                 Ui.OnDialog<FormPatternList>(p =>
                 {
+                    // Dragged wider, the hidden index column collapses again on the list's
+                    // custom-draw notification, its NMHDR laid out as Win32 does for this process.
+                    ListView list = Ui.Get<ListView>(p, "listViewPattern");
+                    list.Columns[5].Width = 40;
+                    IntPtr hdr = Marshal.AllocHGlobal(3 * IntPtr.Size);
+                    Marshal.WriteIntPtr(hdr, 0, IntPtr.Zero);
+                    Marshal.WriteIntPtr(hdr, IntPtr.Size, IntPtr.Zero);
+                    Marshal.WriteInt32(hdr, 2 * IntPtr.Size, -12);
+                    Ui.Call(list, "WndProc", Message.Create(list.Handle, 0x4E, IntPtr.Zero, hdr));
+                    Marshal.FreeHGlobal(hdr);
+                    hidden = list.Columns[5].Width;
                     // 棚板: pattern No, pieces of it in the pattern.
                     foreach (ListViewItem li in Ui.Get<ListView>(p, "listViewPattern").Items)
                     {
@@ -167,6 +181,7 @@ namespace CutGuide.Tests
             });
             Ui.OnDialog<FormOnePattern>(o => { opened = Ui.Text(o, "labelNow"); o.Close(); });
             Ui.Call(f, "labelBuzaiList_Click", f, None);
+            Assert.Equal(0, hidden);
             Assert.Equal("3:12 5:4 6:3 7:6 9:8 10:20 ", rows);
             Assert.Equal("パターンＮｏ：10", opened);
             // Back on the overview, the page and the scroll bar both hold pattern 10.
@@ -181,6 +196,7 @@ namespace CutGuide.Tests
             Setting env = Ui.Env();
             FormPatterns f = Ui.Patterns(env, Ui.Plan(env, "job07.cut"));
             ArrayList seen = new ArrayList();
+            double[] shift = null;
             ClickDrawing(f, 1, o =>
             {
                 seen.Add(Ui.Text(o, "labelNow") + " " + Ui.Text(o, "labelCutCount"));
@@ -201,8 +217,31 @@ namespace CutGuide.Tests
                 });
                 Ui.Call(o, "labelNow_Click", o, None);
                 seen.Add(Ui.Text(o, "labelNow"));
+
+                // Pattern 4 holds 天板 turned, 400 x 800 from (0, 0): its number, drawn at 90
+                // degrees, is centred on the part.
+                Ui.Get<HScrollBar>(o, "hScrollBar1").Value = 3;
+                MouseEventArgs c = Ui.At(o, MouseButtons.Left, 200, 400);
+                Bitmap bmp = (Bitmap)Ui.Get<PictureBox>(o, "pictureBoxFigure").Image;
+                int left = int.MaxValue, right = int.MinValue, top = int.MaxValue, bottom = int.MinValue;
+                for (int x = c.X - 40; x <= c.X + 40; x++)
+                {
+                    for (int y = c.Y - 40; y <= c.Y + 40; y++)
+                    {
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.3)
+                        {
+                            left = Math.Min(left, x);
+                            right = Math.Max(right, x);
+                            top = Math.Min(top, y);
+                            bottom = Math.Max(bottom, y);
+                        }
+                    }
+                }
+                shift = new double[] { (left + right) / 2.0 - c.X, (top + bottom) / 2.0 - c.Y };
             });
             f.Close();
+            Assert.InRange(shift[0], -2, 2);
+            Assert.InRange(shift[1], -2, 2);
             Assert.Equal(new object[] { "パターンＮｏ：1 カット枚数：2 枚", "パターンＮｏ：3 カット枚数：3 枚", "3", "パターンＮｏ：7", "パターンＮｏ：10" }, seen.ToArray());
         }
 
