@@ -111,84 +111,84 @@ namespace CutGuide {
             this.dispGenbanName();
         }
 
-        private void labelNemu_Click(object sender, EventArgs e) {
+        private void labelMenu_Click(object sender, EventArgs e) {
             this.Close();
         }
 
         private void labelHousing_Click(object sender, EventArgs e) {
             // This only opens when Housing is non-empty.
             if (this.cd.Housing != "") {
-                FormHousing a = new FormHousing(this.envSet);
-                a.Housing = this.cd.Housing;
-                a.Noki = this.cd.Noki;
-                a.Comment = this.cd.Comment;
-                a.Haba = this.cd.Haba;
-                a.ShowDialog();
-                a.Dispose();
+                FormHousing f = new FormHousing(this.envSet);
+                f.Housing = this.cd.Housing;
+                f.Noki = this.cd.Noki;
+                f.Comment = this.cd.Comment;
+                f.Haba = this.cd.Haba;
+                f.ShowDialog();
+                f.Dispose();
             }
         }
 
         private void labelGenban_Click(object sender, EventArgs e) {
             // This only opens while a sheet filter is active.
             if (this.genNo >= 0 && this.genNo < this.cd.Genban.Count) {
-                FormGenban a = new FormGenban(this.envSet);
-                a.Gb = (Genban)this.cd.Genban[this.genNo];
-                a.ShowDialog();
-                a.Dispose();
+                FormGenban f = new FormGenban(this.envSet);
+                f.Gb = (Genban)this.cd.Genban[this.genNo];
+                f.ShowDialog();
+                f.Dispose();
             }
         }
 
         private void labelGenbanList_Click(object sender, EventArgs e) {
-            FormGenbanList a = new FormGenbanList(this.envSet);
-            a.Cd = this.cd;
-            a.GenNo = this.genNo;
-            DialogResult b = a.ShowDialog();
+            FormGenbanList f = new FormGenbanList(this.envSet);
+            f.Cd = this.cd;
+            f.GenNo = this.genNo;
+            DialogResult result = f.ShowDialog();
             // OK applies the chosen sheet filter and Yes clears it, and both return to the first
             // pattern. Any other result keeps the filter, but the view is still refreshed.
-            if (b == DialogResult.OK) {
-                this.genNo = a.SelectNo;
+            if (result == DialogResult.OK) {
+                this.genNo = f.SelectNo;
                 this.now = 0;
-            } else if (b == DialogResult.Yes) {
+            } else if (result == DialogResult.Yes) {
                 this.genNo = -1;
                 this.now = 0;
             }
             this.hScrollBar1.Value = this.now / 9;
-            a.Dispose();
+            f.Dispose();
             this.dispGenbanName();
         }
 
         private void labelBuzaiList_Click(object sender, EventArgs e) {
-            FormBuzaiList a = new FormBuzaiList(this.envSet);
-            a.Cd = this.cd;
-            a.SelectGenbanNo = this.genNo;
-            if (a.ShowDialog() == DialogResult.OK && a.SelectNo != -1) {
-                FormOnePattern b = new FormOnePattern(this.envSet);
-                b.Now = a.SelectNo;
-                b.Max = this.max;
-                b.Cd = this.cd;
-                b.DispDataList = this.dispDataList;
-                b.ShowDialog();
-                CutData a2 = b.Cd.Clone();
-                bool b2 = false;
-                for (int num2 = 0; num2 < this.cd.Haichi.Count; num2++) {
+            FormBuzaiList fbl = new FormBuzaiList(this.envSet);
+            fbl.Cd = this.cd;
+            fbl.SelectGenbanNo = this.genNo;
+            if (fbl.ShowDialog() == DialogResult.OK && fbl.SelectNo != -1) {
+                FormOnePattern f = new FormOnePattern(this.envSet);
+                f.Now = fbl.SelectNo;
+                f.Max = this.max;
+                f.Cd = this.cd;
+                f.DispDataList = this.dispDataList;
+                f.ShowDialog();
+                CutData newCd = f.Cd.Clone();
+                bool changed = false;
+                for (int i = 0; i < this.cd.Haichi.Count; i++) {
                     // Patterns are compared by index, so the edited copy is expected to hold the
                     // same number of Haichi entries. The file is written only when at least one
                     // Zan changed.
-                    if (((Haichi)this.cd.Haichi[num2]).Zan != ((Haichi)a2.Haichi[num2]).Zan) {
-                        b2 = true;
+                    if (((Haichi)this.cd.Haichi[i]).Zan != ((Haichi)newCd.Haichi[i]).Zan) {
+                        changed = true;
                         break;
                     }
                 }
-                if (b2) {
-                    this.cd = a2.Clone();
+                if (changed) {
+                    this.cd = newCd.Clone();
                     this.envSet.FileWrite(this.cd);
                 }
-                int num3 = (int)Math.Ceiling((double)this.max / 9.0);
-                for (int i = 0; i < num3; i++) {
+                int pageCount = (int)Math.Ceiling((double)this.max / 9.0);
+                for (int i = 0; i < pageCount; i++) {
                     // Jump to the page that holds the pattern the dialog was left on, which can
-                    // differ from the one opened. Example: b.Now 13 gives now 9. If b.Now is
+                    // differ from the one opened. Example: f.Now 13 gives now 9. If f.Now is
                     // outside every page, now stays unchanged.
-                    if ((i * 9) <= b.Now && b.Now <= (i * 9 + 8)) {
+                    if ((i * 9) <= f.Now && f.Now <= (i * 9 + 8)) {
                         this.now = i * 9;
                         this.hScrollBar1.Value = this.now / 9;
                         break;
@@ -196,46 +196,45 @@ namespace CutGuide {
                 }
                 this.dispData();
                 this.dispGenbanName();
-                b.Dispose();
+                f.Dispose();
             }
-            a.Dispose();
+            fbl.Dispose();
         }
 
         private void pictureBoxFigure_Click(object sender, EventArgs e) {
-            bool flag = false;
-            int num = -1;
-            for (int i = 0; i < 9; i++) {
-                string a = "pictureBoxFigure";
+            bool found = false;
+            int no = -1;
+            for (int i = 0; i < this.pb.Length; i++) {
                 // This relies on each box's Name ending in 1 to 9 matching its grid position. A
                 // box past the end of the list opens nothing.
-                if (((PictureBox)sender).Name == a + ((i + 1).ToString()) && (this.now + i) < this.max) {
-                    num = this.now + i;
-                    flag = true;
+                if (((PictureBox)sender).Name == "pictureBoxFigure" + (i + 1).ToString() && (this.now + i) < this.max) {
+                    no = this.now + i;
+                    found = true;
                     break;
                 }
             }
-            if (flag) {
-                FormOnePattern b = new FormOnePattern(this.envSet);
-                b.Now = num;
-                b.Max = this.max;
-                b.Cd = this.cd;
-                b.DispDataList = this.dispDataList;
-                b.ShowDialog();
-                CutData a2 = b.Cd.Clone();
-                bool flag2 = false;
-                for (int num4 = 0; num4 < this.cd.Haichi.Count; num4++) {
-                    if (((Haichi)this.cd.Haichi[num4]).Zan != ((Haichi)a2.Haichi[num4]).Zan) {
-                        flag2 = true;
+            if (found) {
+                FormOnePattern f = new FormOnePattern(this.envSet);
+                f.Now = no;
+                f.Max = this.max;
+                f.Cd = this.cd;
+                f.DispDataList = this.dispDataList;
+                f.ShowDialog();
+                CutData newCd = f.Cd.Clone();
+                bool changed = false;
+                for (int i = 0; i < this.cd.Haichi.Count; i++) {
+                    if (((Haichi)this.cd.Haichi[i]).Zan != ((Haichi)newCd.Haichi[i]).Zan) {
+                        changed = true;
                         break;
                     }
                 }
-                if (flag2) {
-                    this.cd = a2.Clone();
+                if (changed) {
+                    this.cd = newCd.Clone();
                     this.envSet.FileWrite(this.cd);
                 }
-                int num5 = (int)Math.Ceiling((double)this.max / 9.0);
-                for (int i = 0; i < num5; i++) {
-                    if ((i * 9) <= b.Now && b.Now <= (i * 9 + 8)) {
+                int pageCount = (int)Math.Ceiling((double)this.max / 9.0);
+                for (int i = 0; i < pageCount; i++) {
+                    if ((i * 9) <= f.Now && f.Now <= (i * 9 + 8)) {
                         this.now = i * 9;
                         // Setting Value raises ValueChanged when the value differs, which
                         // recomputes now and redraws.
@@ -245,7 +244,7 @@ namespace CutGuide {
                 }
                 this.dispData();
                 this.dispGenbanName();
-                b.Dispose();
+                f.Dispose();
             }
         }
 
@@ -255,7 +254,7 @@ namespace CutGuide {
         }
 
         private void dispData() {
-            for (int i = 0; i < 0x09; i++) {
+            for (int i = 0; i < this.pb.Length; i++) {
                 this.dispBuzai(i);
             }
         }
@@ -291,7 +290,7 @@ namespace CutGuide {
                         SolidBrush blueBrush = new SolidBrush(Color.Blue);
                         for (int i = -2; i <= 2; i++) {
                             for (int j = -2; j <= 2; j++) {
-                                g.DrawString((this.now + pos + 1).ToString(), font, whiteBrush, new PointF((float)i, (float)j));
+                                g.DrawString((this.now + pos + 1).ToString(), font, whiteBrush, new PointF(i, j));
                             }
                         }
                         g.DrawString((this.now + pos + 1).ToString(), font, blueBrush, new PointF(0f, 0f));
@@ -309,10 +308,10 @@ namespace CutGuide {
 
         private void makeData(Haichi ha) {
             if (ha.WorkNo >= 0 && ha.WorkNo < this.cd.Genban.Count) {
-                double num;
-                double num2;
-                double num3;
-                double num4;
+                double sx;
+                double sy;
+                double ex;
+                double ey;
                 Genban genban = (Genban)this.cd.Genban[ha.WorkNo];
                 this.ele.MakeOneDataBox(0.0, 0.0, genban.Size[0], genban.Size[1], Color.DarkGray.ToArgb());
                 // The usable area is inset by Trim[2] on the left, Trim[3] on the right, Trim[1]
@@ -332,54 +331,54 @@ namespace CutGuide {
                                 // Each block is Count[0] columns by Count[1] rows of one part,
                                 // spaced by the part size plus cd.Haba. Turn swaps the part's
                                 // Size[0] and Size[1]. Y is flipped against the sheet height, so
-                                // after the flip num4 is below num2 and the box starts at (num,
-                                // num4). Example, unturned 600x300 part, Haba 3, XY (0,0), j=1,
+                                // after the flip ey is below sy and the box starts at (sx,
+                                // ey). Example, unturned 600x300 part, Haba 3, XY (0,0), j=1,
                                 // k=0, sheet height 910: x 603 to 1203, y 0 to 300, which becomes
                                 // 910 to 610; the box is at (603, 610), size 600x300.
                                 if (detail.Turn) {
-                                    num = detail.XY[0] + (((Buzai)this.cd.Buzai[detail.No]).Size[1] + this.cd.Haba) * j;
-                                    num2 = detail.XY[1] + (((Buzai)this.cd.Buzai[detail.No]).Size[0] + this.cd.Haba) * k;
-                                    num3 = num + ((Buzai)this.cd.Buzai[detail.No]).Size[1];
-                                    num4 = num2 + ((Buzai)this.cd.Buzai[detail.No]).Size[0];
-                                    num2 = genban.Size[1] - num2;
-                                    num4 = genban.Size[1] - num4;
-                                    this.ele.MakeOneDataBox(num, num4, Math.Abs((double)(num3 - num)), Math.Abs((double)(num4 - num2)));
-                                    this.ele.MakeOneData(new Zahyo(num, num2), new Zahyo(num, num4));
-                                    this.ele.MakeOneData(new Zahyo(num, num4), new Zahyo(num3, num4));
-                                    this.ele.MakeOneData(new Zahyo(num3, num4), new Zahyo(num3, num2));
-                                    this.ele.MakeOneData(new Zahyo(num3, num2), new Zahyo(num, num2));
+                                    sx = detail.XY[0] + (((Buzai)this.cd.Buzai[detail.No]).Size[1] + this.cd.Haba) * j;
+                                    sy = detail.XY[1] + (((Buzai)this.cd.Buzai[detail.No]).Size[0] + this.cd.Haba) * k;
+                                    ex = sx + ((Buzai)this.cd.Buzai[detail.No]).Size[1];
+                                    ey = sy + ((Buzai)this.cd.Buzai[detail.No]).Size[0];
+                                    sy = genban.Size[1] - sy;
+                                    ey = genban.Size[1] - ey;
+                                    this.ele.MakeOneDataBox(sx, ey, Math.Abs(ex - sx), Math.Abs(ey - sy));
+                                    this.ele.MakeOneData(new Zahyo(sx, sy), new Zahyo(sx, ey));
+                                    this.ele.MakeOneData(new Zahyo(sx, ey), new Zahyo(ex, ey));
+                                    this.ele.MakeOneData(new Zahyo(ex, ey), new Zahyo(ex, sy));
+                                    this.ele.MakeOneData(new Zahyo(ex, sy), new Zahyo(sx, sy));
                                     // SecondBuzai parts get one diagonal across their rectangle.
                                     // Turned parts use the opposite diagonal to unturned ones.
                                     if (((Buzai)this.cd.Buzai[detail.No]).SecondBuzai) {
-                                        this.ele.MakeOneData(new Zahyo(num, num2), new Zahyo(num3, num4));
+                                        this.ele.MakeOneData(new Zahyo(sx, sy), new Zahyo(ex, ey));
                                     }
                                 } else {
-                                    num = detail.XY[0] + (((Buzai)this.cd.Buzai[detail.No]).Size[0] + this.cd.Haba) * j;
-                                    num2 = detail.XY[1] + (((Buzai)this.cd.Buzai[detail.No]).Size[1] + this.cd.Haba) * k;
-                                    num3 = num + ((Buzai)this.cd.Buzai[detail.No]).Size[0];
-                                    num4 = num2 + ((Buzai)this.cd.Buzai[detail.No]).Size[1];
-                                    num2 = genban.Size[1] - num2;
-                                    num4 = genban.Size[1] - num4;
-                                    this.ele.MakeOneDataBox(num, num4, Math.Abs((double)(num3 - num)), Math.Abs((double)(num4 - num2)));
-                                    this.ele.MakeOneData(new Zahyo(num, num2), new Zahyo(num, num4));
-                                    this.ele.MakeOneData(new Zahyo(num, num4), new Zahyo(num3, num4));
-                                    this.ele.MakeOneData(new Zahyo(num3, num4), new Zahyo(num3, num2));
-                                    this.ele.MakeOneData(new Zahyo(num3, num2), new Zahyo(num, num2));
+                                    sx = detail.XY[0] + (((Buzai)this.cd.Buzai[detail.No]).Size[0] + this.cd.Haba) * j;
+                                    sy = detail.XY[1] + (((Buzai)this.cd.Buzai[detail.No]).Size[1] + this.cd.Haba) * k;
+                                    ex = sx + ((Buzai)this.cd.Buzai[detail.No]).Size[0];
+                                    ey = sy + ((Buzai)this.cd.Buzai[detail.No]).Size[1];
+                                    sy = genban.Size[1] - sy;
+                                    ey = genban.Size[1] - ey;
+                                    this.ele.MakeOneDataBox(sx, ey, Math.Abs(ex - sx), Math.Abs(ey - sy));
+                                    this.ele.MakeOneData(new Zahyo(sx, sy), new Zahyo(sx, ey));
+                                    this.ele.MakeOneData(new Zahyo(sx, ey), new Zahyo(ex, ey));
+                                    this.ele.MakeOneData(new Zahyo(ex, ey), new Zahyo(ex, sy));
+                                    this.ele.MakeOneData(new Zahyo(ex, sy), new Zahyo(sx, sy));
                                     if (((Buzai)this.cd.Buzai[detail.No]).SecondBuzai) {
-                                        this.ele.MakeOneData(new Zahyo(num, num4), new Zahyo(num3, num2));
+                                        this.ele.MakeOneData(new Zahyo(sx, ey), new Zahyo(ex, sy));
                                     }
                                 }
                             }
                         }
                     }
                 }
-                num = 0.0;
-                num2 = 0.0;
-                num3 = genban.Size[0];
-                num4 = genban.Size[1];
+                sx = 0.0;
+                sy = 0.0;
+                ex = genban.Size[0];
+                ey = genban.Size[1];
                 // The mark is placed at the sheet's centre, for example (910, 455) on a 1820x910
                 // sheet.
-                this.ele.MakeOneData("済", new Zahyo(num + ((num3 - num) / 2.0), num2 + ((num4 - num2) / 2.0)), 6.0, 100.0, "MS UI Gothic", 0, 24f, Color.Red.ToArgb(), 0.0);
+                this.ele.MakeOneData("済", new Zahyo(sx + ((ex - sx) / 2.0), sy + ((ey - sy) / 2.0)), 6.0, 100.0, "MS UI Gothic", 0, 24f, Color.Red.ToArgb(), 0.0);
                 this.ele.DrawScale();
             }
         }
@@ -422,70 +421,70 @@ namespace CutGuide {
         }
 
         private bool cutEnd(int pat) {
-            bool flag = false;
+            bool ret = false;
             // An index out of range counts as not done.
             if (pat >= 0 && pat < this.cd.Haichi.Count && ((Haichi)this.cd.Haichi[pat]).Zan == 0) {
-                flag = true;
+                ret = true;
             }
-            return flag;
+            return ret;
         }
 
         private void changeDisplaySize() {
             Rectangle bounds = Screen.PrimaryScreen.Bounds;
-            Size b = this.ClientSize;
-            int[] numArray = new int[9];
-            int[] numArray2 = new int[9];
-            int[] numArray3 = new int[9];
-            int[] numArray4 = new int[9];
-            int[] numArray5 = new int[] { 0x400, 0x500, 0x556, 0x640, 0x780 };
-            int[] numArray6 = new int[] { 600, 800, 0x300, 900, 0x438 };
+            Size s = this.ClientSize;
+            int[] tops = new int[9];
+            int[] lefts = new int[9];
+            int[] widths = new int[9];
+            int[] heights = new int[9];
+            int[] appWidths = new int[] { 1024, 1280, 1366, 1600, 1920 };
+            int[] appHeights = new int[] { 600, 800, 768, 900, 1080 };
             // AppSize picks the matching entries of both tables. A value outside 0 to 4 leaves
             // both the designer layout and the window position unchanged.
             if ((this.envSet.AppSize < 0) || (this.envSet.AppSize > 4)) {
                 return;
             }
-            this.Width = numArray5[this.envSet.AppSize];
-            this.Height = numArray6[this.envSet.AppSize];
-            b = this.ClientSize;
-            this.labelHousing.Width = ((b.Width - this.labelBuzaiList.Width) - this.labelGenbanList.Width) / 2;
+            this.Width = appWidths[this.envSet.AppSize];
+            this.Height = appHeights[this.envSet.AppSize];
+            s = this.ClientSize;
+            this.labelHousing.Width = ((s.Width - this.labelBuzaiList.Width) - this.labelGenbanList.Width) / 2;
             this.labelBuzaiList.Left = this.labelHousing.Width;
-            this.labelGenban.Width = ((b.Width - this.labelHousing.Width) - this.labelBuzaiList.Width) - this.labelGenbanList.Width;
+            this.labelGenban.Width = ((s.Width - this.labelHousing.Width) - this.labelBuzaiList.Width) - this.labelGenbanList.Width;
             this.labelGenban.Left = this.labelBuzaiList.Left + this.labelBuzaiList.Width;
             this.labelGenbanList.Left = this.labelGenban.Left + this.labelGenban.Width;
-            int num = (b.Height - this.labelHousing.Height) - this.labelMenu.Height;
-            int num2 = b.Width;
-            int num3 = num / 3;
-            int num4 = num2 / 3;
+            int restHeight = (s.Height - this.labelHousing.Height) - this.labelMenu.Height;
+            int restWidth = s.Width;
+            int rowHeight = restHeight / 3;
+            int colWidth = restWidth / 3;
             // The usable height and width are each split into thirds, and the last row and column
             // also take the remainder. Example: 700 gives 233, 233, 234.
             for (int i = 0; i < 3; i++) {
-                num -= num3;
-                if (num3 > num) {
-                    num3 += num;
+                restHeight -= rowHeight;
+                if (rowHeight > restHeight) {
+                    rowHeight += restHeight;
                 }
-                num2 -= num4;
-                if (num4 > num2) {
-                    num4 += num2;
+                restWidth -= colWidth;
+                if (colWidth > restWidth) {
+                    colWidth += restWidth;
                 }
                 for (int j = 0; j < 3; j++) {
-                    numArray4[(i * 3) + j] = num3;
-                    numArray3[(j * 3) + i] = num4;
+                    heights[(i * 3) + j] = rowHeight;
+                    widths[(j * 3) + i] = colWidth;
                     // Row heights and tops are indexed row*3+col, and widths and lefts col*3+row.
                     // Each top or left is the previous one in that column or row plus its size, so
                     // boxes never overlap. pb[k] ends up row-major: pictureBoxFigure1 to 3 form
                     // the top row.
-                    numArray[(i * 3) + j] = ((i == 0) ? this.labelHousing.Height : (numArray[(i - 1) * 3 + j] + numArray4[(i - 1) * 3 + j]));
-                    numArray2[(j * 3) + i] = ((i == 0) ? 0 : (numArray2[((j * 3) + i) - 1] + numArray3[((j * 3) + i) - 1]));
+                    tops[(i * 3) + j] = ((i == 0) ? this.labelHousing.Height : (tops[(i - 1) * 3 + j] + heights[(i - 1) * 3 + j]));
+                    lefts[(j * 3) + i] = ((i == 0) ? 0 : (lefts[((j * 3) + i) - 1] + widths[((j * 3) + i) - 1]));
                 }
             }
-            this.labelMenu.Top = numArray[6] + numArray4[6];
-            this.hScrollBar1.Top = numArray[6] + numArray4[6];
-            this.hScrollBar1.Width = b.Width - this.labelMenu.Width;
-            for (int k = 0; k < numArray.Length; k++) {
-                this.pb[k].Left = numArray2[k];
-                this.pb[k].Top = numArray[k];
-                this.pb[k].Width = numArray3[k];
-                this.pb[k].Height = numArray4[k];
+            this.labelMenu.Top = tops[6] + heights[6];
+            this.hScrollBar1.Top = tops[6] + heights[6];
+            this.hScrollBar1.Width = s.Width - this.labelMenu.Width;
+            for (int k = 0; k < tops.Length; k++) {
+                this.pb[k].Left = lefts[k];
+                this.pb[k].Top = tops[k];
+                this.pb[k].Width = widths[k];
+                this.pb[k].Height = heights[k];
             }
             this.lb[0].Width = 1;
             this.lb[0].Height = this.labelBuzaiList.Height;
@@ -504,12 +503,12 @@ namespace CutGuide {
             // lb[8] separate the columns, and lb[9] separates the menu from the scroll bar.
             for (int l = 0; l < 4; l++) {
                 if (l < 3) {
-                    this.lb[3 + l].Width = b.Width;
+                    this.lb[3 + l].Width = s.Width;
                     this.lb[3 + l].Height = 1;
                     this.lb[3 + l].Left = this.pb[l * 3].Left;
                     this.lb[3 + l].Top = this.pb[l * 3].Top;
                 } else {
-                    this.lb[3 + l].Width = b.Width;
+                    this.lb[3 + l].Width = s.Width;
                     this.lb[3 + l].Height = 1;
                     this.lb[3 + l].Left = this.labelMenu.Left;
                     this.lb[3 + l].Top = this.labelMenu.Top;
@@ -527,16 +526,16 @@ namespace CutGuide {
             this.lb[9].Top = this.labelMenu.Top;
             // The form is centred on the primary screen. Each offset is clamped at 0 so a form
             // larger than the screen keeps its top-left corner visible.
-            int num10 = (bounds.Height - this.Height) / 2;
-            int num11 = (bounds.Width - this.Width) / 2;
-            if (num10 < 0) {
-                num10 = 0;
+            int top = (bounds.Height - this.Height) / 2;
+            int left = (bounds.Width - this.Width) / 2;
+            if (top < 0) {
+                top = 0;
             }
-            if (num11 < 0) {
-                num11 = 0;
+            if (left < 0) {
+                left = 0;
             }
-            this.Top = num10;
-            this.Left = num11;
+            this.Top = top;
+            this.Left = left;
         }
 
         private void FormPatterns_Paint(object sender, PaintEventArgs e) {
@@ -668,7 +667,7 @@ namespace CutGuide {
             this.labelMenu.TabIndex = 90;
             this.labelMenu.Text = "メニュー";
             this.labelMenu.TextAlign = ContentAlignment.MiddleCenter;
-            this.labelMenu.Click += new EventHandler(this.labelNemu_Click);
+            this.labelMenu.Click += new EventHandler(this.labelMenu_Click);
             this.labelHousing.Font = new Font("MS UI Gothic", 21.75f, FontStyle.Regular, GraphicsUnit.Point, 0x80);
             this.labelHousing.Location = new Point(0, 0);
             this.labelHousing.Name = "labelHousing";
