@@ -88,8 +88,6 @@ namespace CutGuide {
 		private void FormOnePattern_Load(object sender, System.EventArgs e) {
 			changeDisplaySize();
 			pictureBoxFigure.Image = new Bitmap( pictureBoxFigure.Width , pictureBoxFigure.Height );
-			Graphics g = Graphics.FromImage( pictureBoxFigure.Image );
-			g.Dispose();
 			ele.DispScale = 1;
 			ele.DrawArea = pictureBoxFigure.Image.Size;
 			hScrollBar1.Minimum = 0;
@@ -452,9 +450,9 @@ namespace CutGuide {
 
 		//原版名表示
 		private void dispGenbanName() {
-			int gbName = getGenbanNo();
-			if(gbName >= 0 && gbName < cd.Genban.Count ) {
-				labelGenban.Text = ((Genban)cd.Genban[gbName]).Name;
+			int gbNo = getGenbanNo();
+			if(gbNo >= 0 && gbNo < cd.Genban.Count ) {
+				labelGenban.Text = ((Genban)cd.Genban[gbNo]).Name;
 			}
 		}
 
@@ -547,13 +545,13 @@ namespace CutGuide {
 							ele.MakeOneData( new Zahyo( ex , ey ) , new Zahyo( ex , sy ) );
 							ele.MakeOneData( new Zahyo( ex , sy ) , new Zahyo( sx , sy ) );
 							if( hd.Turn ) {
-								ele.MakeOneData( (hd.DispNo+1).ToString() , new Zahyo( sx+(ex-sx)/2 , sy+(ey-sy)/2 ) , 6, 100, "MS UI Gothic",(System.Byte)0 ,6, Color.Black.ToArgb() , 90 );
+								ele.MakeOneData( (hd.DispNo+1).ToString() , new Zahyo( sx+(ex-sx)/2 , sy+(ey-sy)/2 ) , 6, 100, "MS UI Gothic",0 ,6, Color.Black.ToArgb() , 90 );
 								if(((Buzai)cd.Buzai[hd.No]).SecondBuzai) {
 									ele.MakeOneData( new Zahyo( sx, sy ), new Zahyo( ex, ey ) );
 								}
 							}
 							else {
-								ele.MakeOneData( (hd.DispNo+1).ToString() , new Zahyo( sx+(ex-sx)/2 , sy+(ey-sy)/2 ) , 6, 100, "MS UI Gothic",(System.Byte)0 ,6, Color.Black.ToArgb() , 0 );
+								ele.MakeOneData( (hd.DispNo+1).ToString() , new Zahyo( sx+(ex-sx)/2 , sy+(ey-sy)/2 ) , 6, 100, "MS UI Gothic",0 ,6, Color.Black.ToArgb() , 0 );
 								if(((Buzai)cd.Buzai[hd.No]).SecondBuzai) {
 									ele.MakeOneData( new Zahyo( sx, ey ), new Zahyo( ex, sy ) );
 								}
@@ -650,7 +648,7 @@ namespace CutGuide {
 			ex = gb.Size[0];
 			ey = gb.Size[1];
 			// The mark is added on every draw and sized to the sheet centre.
-			ele.MakeOneData( "済" , new Zahyo( sx+(ex-sx)/2 , sy+(ey-sy)/2 ) , 6, 100, "MS UI Gothic",(System.Byte)0 , 72, Color.Red.ToArgb() , 0 );
+			ele.MakeOneData( "済" , new Zahyo( sx+(ex-sx)/2 , sy+(ey-sy)/2 ) , 6, 100, "MS UI Gothic",0 , 72, Color.Red.ToArgb() , 0 );
 
 			//スケール表示
 			ele.DrawScale();
@@ -660,10 +658,10 @@ namespace CutGuide {
 			bool buzai1select = false;
 			int bNo1 = -1;
 			int bNo2 = -1;
-			double xy1 = 0;
-			double xy11 = 0;
-			double xy2 = 0;
-			double xy22 = 0;
+			double x1 = 0;
+			double y1 = 0;
+			double x2 = 0;
+			double y2 = 0;
 			bool turn = false;
 			
 			int patNo = getPatternNo();
@@ -681,24 +679,24 @@ namespace CutGuide {
 									buzai1select = true;
 									bNo1 = hd.No;
 									if(hd.Turn) {
-										xy1 = hd.XY[0] + a * ( bz.Size[1] + cd.Haba );
-										xy11 = hd.XY[1] + b * ( bz.Size[0] + cd.Haba );
+										x1 = hd.XY[0] + a * ( bz.Size[1] + cd.Haba );
+										y1 = hd.XY[1] + b * ( bz.Size[0] + cd.Haba );
 									}
 									else {
-										xy1 = hd.XY[0] + a * ( bz.Size[0] + cd.Haba );
-										xy11 = hd.XY[1] + b * ( bz.Size[1] + cd.Haba );
+										x1 = hd.XY[0] + a * ( bz.Size[0] + cd.Haba );
+										y1 = hd.XY[1] + b * ( bz.Size[1] + cd.Haba );
 									}
 									turn = hd.Turn;
 								}
 								if(((bool[])hd.Sele2[b])[a]) {
 									bNo2 = hd.No;
 									if(hd.Turn ) {
-										xy2 = hd.XY[0] + a * ( bz.Size[1] + cd.Haba );
-										xy22 = hd.XY[1] + b * ( bz.Size[0] + cd.Haba );
+										x2 = hd.XY[0] + a * ( bz.Size[1] + cd.Haba );
+										y2 = hd.XY[1] + b * ( bz.Size[0] + cd.Haba );
 									}
 									else {
-										xy2 = hd.XY[0] + a * ( bz.Size[0] + cd.Haba );
-										xy22 = hd.XY[1] + b * ( bz.Size[1] + cd.Haba );
+										x2 = hd.XY[0] + a * ( bz.Size[0] + cd.Haba );
+										y2 = hd.XY[1] + b * ( bz.Size[1] + cd.Haba );
 									}
 								}
 							}
@@ -735,7 +733,7 @@ namespace CutGuide {
 
 					// Both selections on the same origin mean the same piece was picked twice, so
 					// its oriented width and height are shown instead of a distance.
-					if( Math.Abs(xy1 - xy2) < 0.0001 && Math.Abs( xy11 - xy22 ) < 0.0001) {
+					if( Math.Abs(x1 - x2) < 0.0001 && Math.Abs( y1 - y2 ) < 0.0001) {
 						if(bNo1 >= 0 && bNo1 < cd.Buzai.Count ) {
 								Buzai b = (Buzai)cd.Buzai[bNo1];
 								string msg = "";
@@ -1141,15 +1139,15 @@ namespace CutGuide {
 
 			// Width and height tables indexed by envSet.AppSize; the range check below keeps the
 			// index within 0..4, and any other value leaves the designer layout untouched.
-			int[] xx = { 1024 , 1280, 1366 , 1600 , 1920 };
-			int[] yy = { 600 , 800, 768 , 900 , 1080 };
+			int[] appWidths = { 1024 , 1280, 1366 , 1600 , 1920 };
+			int[] appHeights = { 600 , 800, 768 , 900 , 1080 };
 
 			if(envSet.AppSize < 0 || envSet.AppSize > 4 ) {
 				return;
 			}
 			
-			this.Width = xx[ envSet.AppSize ];
-			this.Height = yy[ envSet.AppSize ];
+			this.Width = appWidths[ envSet.AppSize ];
+			this.Height = appHeights[ envSet.AppSize ];
 
 			// Layout is derived from the client area after the size change, so border sizes are
 			// already excluded.
@@ -1237,12 +1235,12 @@ namespace CutGuide {
 			lb[9].Top = labelNow.Top;
 			lb[9].Left = labelNow.Left;
 
-			int xCenter = (screenSize.Height - this.Height) / 2 ;
-			int yCenter = (screenSize.Width  - this.Width) / 2 ;
-			if( xCenter < 0 ) xCenter = 0 ;
-			if( yCenter < 0 ) yCenter = 0 ;
-			this.Top = xCenter ;
-			this.Left = yCenter ;
+			int nTop = (screenSize.Height - this.Height) / 2 ;
+			int nLeft = (screenSize.Width  - this.Width) / 2 ;
+			if( nTop < 0 ) nTop = 0 ;
+			if( nLeft < 0 ) nLeft = 0 ;
+			this.Top = nTop ;
+			this.Left = nLeft ;
 			
 		}
 	}
