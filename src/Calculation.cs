@@ -425,31 +425,31 @@ namespace CutGuide
 		#region プロトタイプ
 		public double LenPtoP(double[] p1, double[] p2)
 		{
-			double power2;
-			double power1;
-			power2 = Math.Pow(p1[0] - p2[0], 2);
-			power1 = Math.Pow(p1[1] - p2[1], 2);
-			return Math.Sqrt(power2 + power1);
+			double dx2;
+			double dy2;
+			dx2 = Math.Pow(p1[0] - p2[0], 2);
+			dy2 = Math.Pow(p1[1] - p2[1], 2);
+			return Math.Sqrt(dx2 + dy2);
 		}
 		public double LenPtoP(Zahyo p1, Zahyo p2)
 		{
-			double power2;
-			double power1;
-			power2 = Math.Pow(p1.X - p2.X, 2);
-			power1 = Math.Pow(p1.Y - p2.Y, 2);
-			return Math.Sqrt(power2 + power1);
+			double dx2;
+			double dy2;
+			dx2 = Math.Pow(p1.X - p2.X, 2);
+			dy2 = Math.Pow(p1.Y - p2.Y, 2);
+			return Math.Sqrt(dx2 + dy2);
 		}
 		//角度も算出する場合
 		public double LenPtoP(Zahyo p1, Zahyo p2, ref double ang)
 		{
-			double power2;
-			double power1;
-			power2 = Math.Pow(p1.X - p2.X, 2);
-			power1 = Math.Pow(p1.Y - p2.Y, 2);
+			double dx2;
+			double dy2;
+			dx2 = Math.Pow(p1.X - p2.X, 2);
+			dy2 = Math.Pow(p1.Y - p2.Y, 2);
 			ang = Math.Atan2(p2.Y - p1.Y, p2.X - p1.X);
 			// The angle from p1 to p2 is converted to degrees in the range (-180, 180].
 			ang = PItoAng(ang);
-			return Math.Sqrt(power2 + power1);
+			return Math.Sqrt(dx2 + dy2);
 		}
 		#endregion
 		#endregion
@@ -626,39 +626,37 @@ namespace CutGuide
 		{
 			double x;
 			double y;
-			double c1;
-			double c2;
-			double pp;
+			double rx;
+			double ry;
 
 			// Translates so that sp is the origin, scales by sc, rotates counter-clockwise by ang
 			// in radians, then translates to ep.
 			x = sc * (np.X - sp.X);
 			y = sc * (np.Y - sp.Y);
-			c1 = ang;
-			c2 = x * Math.Cos(c1) - y * Math.Sin(c1);
-			pp = x * Math.Sin(c1) + y * Math.Cos(c1);
-			Modd2(ref c2, MARUME);
-			Modd2(ref pp, MARUME);
-			np = new Zahyo(c2 + ep.X, pp + ep.Y);
+			rx = x * Math.Cos(ang) - y * Math.Sin(ang);
+			ry = x * Math.Sin(ang) + y * Math.Cos(ang);
+			Modd2(ref rx, MARUME);
+			Modd2(ref ry, MARUME);
+			np = new Zahyo(rx + ep.X, ry + ep.Y);
 		}
 
 		public void CnvCoordinatePi(double sc, double ang, Zahyo sp, Zahyo ep, ref Zahyo np)
 		{
 			double x;
 			double y;
-			double c1;
-			double c2;
-			double pp;
+			double rad;
+			double rx;
+			double ry;
 
 			x = sc * (np.X - sp.X);
 			y = sc * (np.Y - sp.Y);
 			// Same as CnvCoordinate except that ang is in degrees.
-			c1 = AngtoPI(ang);
-			c2 = x * Math.Cos(c1) - y * Math.Sin(c1);
-			pp = x * Math.Sin(c1) + y * Math.Cos(c1);
-			Modd2(ref c2, MARUME);
-			Modd2(ref pp, MARUME);
-			np = new Zahyo(c2 + ep.X, pp + ep.Y);
+			rad = AngtoPI(ang);
+			rx = x * Math.Cos(rad) - y * Math.Sin(rad);
+			ry = x * Math.Sin(rad) + y * Math.Cos(rad);
+			Modd2(ref rx, MARUME);
+			Modd2(ref ry, MARUME);
+			np = new Zahyo(rx + ep.X, ry + ep.Y);
 		}
 
 		/// <summary>
@@ -672,18 +670,18 @@ namespace CutGuide
 		{
 			double x;
 			double y;
-			double c1;
-			double c2;
-			double pp;
+			double rad;
+			double rx;
+			double ry;
 
 			x = np.X - sp.X;
 			y = np.Y - sp.Y;
 			// Rotates about sp by -ang degrees, which is clockwise in the math sense and matches
 			// screen rotation with y pointing down. The result is not rounded.
-			c1 = AngtoPI(-ang);
-			c2 = x * Math.Cos(c1) - y * Math.Sin(c1);
-			pp = x * Math.Sin(c1) + y * Math.Cos(c1);
-			np = new PointF((float)(c2 + sp.X), (float)(pp + sp.Y));
+			rad = AngtoPI(-ang);
+			rx = x * Math.Cos(rad) - y * Math.Sin(rad);
+			ry = x * Math.Sin(rad) + y * Math.Cos(rad);
+			np = new PointF((float)(rx + sp.X), (float)(ry + sp.Y));
 		}
 
 		/// <summary>
@@ -953,15 +951,15 @@ namespace CutGuide
 					jud = -jud;
 			}
 
-			// 新規of円の中心座標
+			// 新規の円の中心座標
 			cal[0, 0] = (-a * c7 + jud * b * sq) / c4 + c1[0];
 			cal[0, 1] = (-b * c7 - jud * a * sq) / c4 + c1[1];
 
-			// 第１ofと新規of円の接点座標
+			// 第１の円と新規の円の接点座標
 			cal[1, 0] = (cal[0, 0] - c1[0]) * c1[2] / c5 + c1[0];
 			cal[1, 1] = (cal[0, 1] - c1[1]) * c1[2] / c5 + c1[1];
 
-			// 第２ofと新規of円の接点座標
+			// 第２の円と新規の円の接点座標
 			cal[2, 0] = (cal[0, 0] - c2[0]) * c2[2] / c6 + c2[0];
 			cal[2, 1] = (cal[0, 1] - c2[1]) * c2[2] / c6 + c2[1];
 
@@ -1095,12 +1093,10 @@ namespace CutGuide
 			
 			stb = d2.Start;
 			end = d2.End;
-			double[] alen;
-			alen = new double[3];
-			alen[0] = d2.Center.X;
-			alen[1] = d2.Center.Y;
-			alen[2] = d2.Radius;
-			length = alen;
+			length = new double[3];
+			length[0] = d2.Center.X;
+			length[1] = d2.Center.Y;
+			length[2] = d2.Radius;
 
 			// Return codes: -1 means the line misses the full circle, 0 means it hits the circle
 			// but outside the arc, 1 means it hits on the arc. Coinciding start and end points
@@ -1482,9 +1478,7 @@ namespace CutGuide
 				a[1, 1] = erea[1, 1];
 			}
 
-			int b1 = 0;
-			byte check, check2;
-			check2 = check = (byte)b1;
+			byte check = 0, check2 = 0;
 
 			#region xチェック
 			// Cohen–Sutherland style outcodes: 1 is left, 2 is right, 4 is above, 8 is below.

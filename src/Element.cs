@@ -162,7 +162,7 @@ namespace CutGuide
 
       /// <summary>
       /// Turns a screen X back into layout X relative to the layout's minimum X. The result is
-      /// passed through Modd2 with YOHAKU.
+      /// rounded by Modd2 to MARUME places.
       /// </summary>
       public double RetX( int x )
       {
@@ -172,7 +172,7 @@ namespace CutGuide
          //最小値取得
          GetMaxMin(ma);
          dmy -= ma[0, 0];
-         calc.Modd2(ref dmy, YOHAKU);
+         calc.Modd2(ref dmy, Calculation.MARUME);
          return dmy;
       }
       
@@ -187,7 +187,7 @@ namespace CutGuide
          double dmy = (x - origenX) / sc;
          //最小値取得
          GetMaxMin(ma);
-         calc.Modd2(ref dmy, YOHAKU);
+         calc.Modd2(ref dmy, Calculation.MARUME);
          return dmy;
       }
       
@@ -203,7 +203,7 @@ namespace CutGuide
          //最大値取得
          GetMaxMin(ma);
          dmy = ma[1,1] - dmy;
-         calc.Modd2(ref dmy, YOHAKU);
+         calc.Modd2(ref dmy, Calculation.MARUME);
          return dmy;
       }
       
@@ -218,7 +218,7 @@ namespace CutGuide
          //最大値取得
          GetMaxMin(ma);
          dmy -= ma[0,1];
-         calc.Modd2(ref dmy, YOHAKU);
+         calc.Modd2(ref dmy, Calculation.MARUME);
          return dmy;
       }
       /// <summary>
@@ -481,7 +481,7 @@ namespace CutGuide
          else
          {rat = sx;}
          //変換係数計算
-         cnvScale = 1 * dispScale / (INCH * rat);
+         cnvScale = dispScale / (INCH * rat);
          //Ｘのオフセット計算
          double offX = ma[0,0] - (w * rat - dx) / 2;
          //Ｙのオフセット計算
@@ -949,8 +949,6 @@ namespace CutGuide
       
       public override void DrawOne( System.Drawing.Graphics g, Element ele )
       {
-         PointF scp = new PointF( ele.CnvX( this.cp.X - this.radius ),ele.CnvY( this.cp.Y - this.radius ) );
-         PointF ecp = new PointF( ele.CnvX( this.cp.X + this.radius ),ele.CnvY( this.cp.Y + this.radius ) );
          try{
             System.Drawing.Color col = System.Drawing.Color.FromArgb(this.Col);
             float dashRat = 6.0f / this.width;
@@ -983,12 +981,12 @@ namespace CutGuide
             // The arc's bounding square is built around the centre point on the screen, with the
             // radius scaled by cnvScale.
             float r = (float)(this.radius * ele.CnvScale );
-            g.DrawArc( p, ele.CnvX(this.cp.X) - r , ele.CnvY(this.cp.Y) - r , (float)(r * 2) , (float)(r * 2), this.startAngle, this.sweepAngle);
+            g.DrawArc( p, ele.CnvX(this.cp.X) - r , ele.CnvY(this.cp.Y) - r , r * 2 , r * 2, this.startAngle, this.sweepAngle);
             p.Dispose();
          }
          catch
          {
-            double sc = ele.CnvScale;
+            
          }
       }
       /// <summary>
@@ -1084,8 +1082,6 @@ namespace CutGuide
       
       public override void DrawOne( System.Drawing.Graphics g, Element ele )
       {
-         PointF scp = new PointF( ele.CnvX( this.cp.X - this.radius ),ele.CnvY( this.cp.Y - this.radius ) );
-         PointF ecp = new PointF( ele.CnvX( this.cp.X + this.radius ),ele.CnvY( this.cp.Y + this.radius ) );
          try{
             System.Drawing.Color col = System.Drawing.Color.FromArgb(this.Col);
             float dashRat = 6.0f / this.width;
@@ -1119,13 +1115,13 @@ namespace CutGuide
             if( radius > 0 )
             {
                float r = (float)(this.radius * ele.CnvScale );
-               g.DrawEllipse( p, ele.CnvX(this.cp.X) - r , ele.CnvY(this.cp.Y) - r , (float)(r * 2) , (float)(r * 2));
+               g.DrawEllipse( p, ele.CnvX(this.cp.X) - r , ele.CnvY(this.cp.Y) - r , r * 2 , r * 2);
             }
             p.Dispose();
          }
          catch
          {
-            double sc = ele.CnvScale;
+            
          }
       }
    }
@@ -1299,7 +1295,6 @@ namespace CutGuide
             }
             System.Drawing.Pen p = new System.Drawing.Pen( col, this.width);
             System.Drawing.SolidBrush sb = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(this.paintCol));
-            float dashRat = 6.0f / this.width;
             
             float w = (float)(this.boxWidth * ele.CnvScale);
             float h = (float)(this.boxHeight * ele.CnvScale);

@@ -135,7 +135,7 @@ namespace CutGuide
                 System.Drawing.Pen p = new System.Drawing.Pen(Color.FromArgb(Col));
 
                 System.Drawing.SolidBrush foreBrush = new System.Drawing.SolidBrush(Color.FromArgb(Col));
-                float fontsize = (float)FontSize;
+                float fontsize = FontSize;
                 // Fonts of 1 mm or less are not drawn at all; the else branch computes a scaled
                 // size that nothing uses.
                 if (fontsize > 1)
@@ -181,17 +181,15 @@ namespace CutGuide
             }
             catch
             {
-                double scale = ele.CnvScale;
             }
         }
 
         public PointF CnvCoordinate(double ang, float dx, float dy)
         {
-            // Despite its name, this holds the angle converted to radians, not a cosine.
-            double cosX = calc.AngtoPI(ang);
+            double rad = calc.AngtoPI(ang);
 
-            double x = dx * Math.Cos(cosX) - dy * Math.Sin(cosX);
-            double y = dx * Math.Sin(cosX) + dy * Math.Cos(cosX);
+            double x = dx * Math.Cos(rad) - dy * Math.Sin(rad);
+            double y = dx * Math.Sin(rad) + dy * Math.Cos(rad);
 
             return new PointF((float)x, (float)y);
         }
@@ -232,12 +230,12 @@ namespace CutGuide
             // The measured size is divided back by CnvScale so the box is in model coordinates,
             // the same space as st.
             float hei = (float)(fsize.Height / ele.CnvScale);
-            float wei = (float)(fsize.Width / ele.CnvScale);
+            float wid = (float)(fsize.Width / ele.CnvScale);
 
             areaPoint[0] = new PointF((float)st.X, (float)st.Y);
             areaPoint[1] = new PointF((float)st.X , (float)st.Y + hei);
-            areaPoint[2] = new PointF((float)st.X + wei, (float)st.Y + hei);
-            areaPoint[3] = new PointF((float)st.X + wei, (float)st.Y);
+            areaPoint[2] = new PointF((float)st.X + wid, (float)st.Y + hei);
+            areaPoint[3] = new PointF((float)st.X + wid, (float)st.Y);
             // The point is repeated so that the five-point array forms a closed polygon.
             areaPoint[4] = areaPoint[0];
 
