@@ -18,13 +18,11 @@ namespace CutGuide
         {
             if (m.Msg == WM_NOTIFY)
             {
-                NMHDR hdr = new NMHDR();
-                hdr = (NMHDR) Marshal.PtrToStructure(m.LParam, hdr.GetType());
-                int code = hdr.code;
+                NMHDR hdr = (NMHDR)Marshal.PtrToStructure(m.LParam, typeof(NMHDR));
                 // The sixth column is hidden by forcing its width to 0 on every custom-draw
                 // notification, so a user who drags it wider sees it collapse again. The width
                 // check avoids setting the width when it is already 0.
-                if (code == NM_CUSTOMDRAW && Columns.Count >= 6 && Columns[5].Width > 0)
+                if (hdr.code == NM_CUSTOMDRAW && Columns.Count >= 6 && Columns[5].Width > 0)
                 {
                     //5列分の幅を、強制的に0にして非表示とする
                     Columns[5].Width = 0;

@@ -1011,13 +1011,13 @@ namespace CutGuide
                 str = HEAD_TEXT + VER_TEXT;
                 streamWriter.WriteLine(str);
                 //設定項目
-                str = getBytes(1) + ",";     //ブロックNo
+                str = getString(1) + ",";     //ブロックNo
                 str += lineCnt.ToString() + ",";    //行数
                 // Text fields are written unescaped. A comma inside Noki, Comment, Name, Type or
                 // Ect shifts every later field on reload.
                 str += cd.Noki + ",";          //納期
-                str += getBytes(cd.Count) + ",";     //切出し本数
-                str += getBytes(cd.Zan) + ",";       //残本数
+                str += getString(cd.Count) + ",";     //切出し本数
+                str += getString(cd.Zan) + ",";       //残本数
                 str += cd.Comment + ",";        //コメント
                 // Doubles use the current culture's ToString and S2d parses with the same culture.
                 // A file written on one locale and read on a locale with a different decimal
@@ -1029,14 +1029,14 @@ namespace CutGuide
                 for (i = 0; i < cd.Genban.Count; i++)
                 {
                     genban = (Genban)cd.Genban[i];
-                    str = getBytes(2) + ",";//ブロックNo
+                    str = getString(2) + ",";//ブロックNo
                     str += genban.Name + ",";//品名
                     str += genban.Type + ",";//形状
                     str += genban.Size[0].ToString() + ",";//寸法１
                     str += genban.Size[1].ToString() + ",";//寸法２
                     str += genban.Size[2].ToString() + ",";//寸法３
-                    str += getBytes(genban.Count) + ",";//切出し本数
-                    str += getBytes(genban.Zan) + ",";//残本数
+                    str += getString(genban.Count) + ",";//切出し本数
+                    str += getString(genban.Zan) + ",";//残本数
                     str += genban.Trim[0].ToString() + ",";//トリム１
                     str += genban.Trim[1].ToString() + ",";//トリム２
                     str += genban.Trim[2].ToString() + ",";//トリム３
@@ -1048,14 +1048,14 @@ namespace CutGuide
                 for (i = 0; i < cd.Buzai.Count; i++)
                 {
                     buzai = (Buzai)cd.Buzai[i];
-                    str = getBytes(3) + ",";//ブロックNo
+                    str = getString(3) + ",";//ブロックNo
                     str += buzai.Name + ",";//品名
                     str += buzai.Type + ",";//形状
                     str += buzai.Size[0].ToString() + ",";//寸法１
                     str += buzai.Size[1].ToString() + ",";//寸法２
                     str += buzai.Size[2].ToString() + ",";//寸法３
-                    str += getBytes(buzai.Count) + ",";//切出し本数
-                    str += getBytes(buzai.Zan) + ",";//残本数
+                    str += getString(buzai.Count) + ",";//切出し本数
+                    str += getString(buzai.Zan) + ",";//残本数
                     str += (buzai.Itame ? "true" : "false") + ",";//「まで」チェック
                     str += (buzai.SecondBuzai ? "true" : "false") + ",";//追い付き補強チェック
                     str += buzai.Ect;//コメント
@@ -1065,24 +1065,24 @@ namespace CutGuide
                 for (i = 0; i < cd.Haichi.Count; i++)
                 {
                     haichi = (Haichi)cd.Haichi[i];
-                    str = getBytes(4) + ",";//ブロックNo
-                    str += getBytes(haichi.WorkNo) + ",";//切出し配置番号
-                    str += getBytes(haichi.Count) + ",";//切出し配置本数
+                    str = getString(4) + ",";//ブロックNo
+                    str += getString(haichi.WorkNo) + ",";//切出し配置番号
+                    str += getString(haichi.Count) + ",";//切出し配置本数
                     // There is no trailing comma here, so this row splits into exactly four
                     // fields.
-                    str += getBytes(haichi.Zan);//切出し配置残本数
+                    str += getString(haichi.Zan);//切出し配置残本数
                     streamWriter.WriteLine(str);
 
                     for (j = 0; j < haichi.HaichiList.Count; j++)
                     {
                         haichiDetail = (HaichiDetail)haichi.HaichiList[j];
-                        str = getBytes(5) + ",";//ブロックNo
-                        str += getBytes(haichiDetail.No) + ",";//配置番号
-                        str += getBytes(haichiDetail.DispNo) + ",";//配置番号表示
+                        str = getString(5) + ",";//ブロックNo
+                        str += getString(haichiDetail.No) + ",";//配置番号
+                        str += getString(haichiDetail.DispNo) + ",";//配置番号表示
                         str += haichiDetail.XY[0].ToString() + ",";//横寸法
                         str += haichiDetail.XY[1].ToString() + ",";//縦寸法
-                        str += getBytes(haichiDetail.Count[0]) + ",";//横個数
-                        str += getBytes(haichiDetail.Count[1]) + ",";//縦個数
+                        str += getString(haichiDetail.Count[0]) + ",";//横個数
+                        str += getString(haichiDetail.Count[1]) + ",";//縦個数
                         str += haichiDetail.Turn ? "true" : "false" ;//回転
                         streamWriter.WriteLine(str);
                     }
@@ -1164,13 +1164,11 @@ namespace CutGuide
             return val;
         }
         /// <summary>
-        /// This writes plain decimal text, not raw bytes, which is what the comma-text branch of
-        /// FileRead parses back.
+        /// Writes plain decimal text, which is what the comma-text branch of FileRead parses back.
         /// </summary>
-        private string getBytes(int d)
+        private string getString(int d)
         {
-            string str = d.ToString();
-            return str;
+            return d.ToString();
         }
         /// <summary>
         /// Truncates each char to its low byte and reads the first 4 bytes as a little-endian
